@@ -81,6 +81,7 @@ public static class Engine
     {
         scripts.Clear();
         routines.Clear();
+        time = 0;
         quit = false;
     }
 
