@@ -14,11 +14,12 @@ public static class Program
         for (int i = 0; i < 8; i++)
         {
             gear[i] = new GameObject();
-            gear[i].transform.position.x = 2 * i + (i > 0 && i <= offsets.Length ? offsets[i - 1] : 0);
+            gear[i].transform.position.x = 2 * i;
             if (i > 0 && i < 7)
             {
                 magnet[i] = new GameObject();
                 magnet[i].transform.position.x = 2 * i;
+                gear[i].transform.position.x += i <= offsets.Length ? offsets[i - 1] : 0;
                 gear[i].AddComponent<Rigidbody>();
                 stopRotate stop = gear[i].AddComponent<stopRotate>();
                 stop.gear = gear[i];
