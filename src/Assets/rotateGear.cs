@@ -33,82 +33,82 @@ public class rotateGear : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        bool[] bender = new bool[8];
+        bool[] turning = new bool[8];
         gearOne.transform.Rotate(0, 0, 1);
-        bender[0] = true;
-        if (bender[0])
+        turning[0] = true;
+        if (turning[0])
         {
             if (Math.Abs(gearTwo.transform.position[0] - magnet2.transform.position[0]) < 1)
             {
                 if (Math.Abs(gearTwo.transform.position[1] - magnet2.transform.position[1]) < 1)
                 {
                     gearTwo.transform.Rotate(0, 0, -1);
-                    bender[1] = true;
+                    turning[1] = true;
                 }
             }
         }
 
-        if (bender[1])
+        if (turning[1])
         {
             if (Math.Abs(gearThree.transform.position[0] - magnet3.transform.position[0]) < 0.5)
             {
                 if (Math.Abs(gearThree.transform.position[1] - magnet3.transform.position[1]) < 0.5)
                 {
                     gearThree.transform.Rotate(0, 0, 1);
-                    bender[2] = true;
+                    turning[2] = true;
                 }
             }
         }
-        if (bender[2])
+        if (turning[2])
         {
             if (Math.Abs(gearFour.transform.position[0] - magnet4.transform.position[0]) < 0.5)
             {
                 if (Math.Abs(gearFour.transform.position[1] - magnet4.transform.position[1]) < 0.5)
                 {
                     gearFour.transform.Rotate(0, 0, -1);
-                    bender[3] = true;
+                    turning[3] = true;
                 }
             }
         }
-        if (bender[3])
+        if (turning[3])
         {
             if (Math.Abs(gearFive.transform.position[0] - magnet5.transform.position[0]) < 0.5)
             {
                 if (Math.Abs(gearFive.transform.position[1] - magnet5.transform.position[1]) < 0.5)
                 {
                     gearFive.transform.Rotate(0, 0, 1);
-                    bender[4] = true;
+                    turning[4] = true;
                 }
             }
         }
-        if (bender[4])
+        if (turning[4])
         {
             if (Math.Abs(gearSix.transform.position[0] - magnet6.transform.position[0]) < 0.5)
             {
                 if (Math.Abs(gearSix.transform.position[1] - magnet6.transform.position[1]) < 0.5)
                 {
                     gearSix.transform.Rotate(0, 0, -1);
-                    bender[5] = true;
+                    turning[5] = true;
                 }
             }
         }
-        if (bender[5])
+        if (turning[5])
         {
             if (Math.Abs(gearSeven.transform.position[0] - magnet7.transform.position[0]) < 0.5)
             {
                 if (Math.Abs(gearSeven.transform.position[1] - magnet7.transform.position[1]) < 0.5)
                 {
                     gearSeven.transform.Rotate(0, 0, 1);
-                    bender[6] = true;
+                    turning[6] = true;
                 }
             }
         }
-        if (bender[6])
+        if (turning[6])
         {
             gearEight.transform.Rotate(0, 0, -1);
-            bender[7] = true;
+            turning[7] = true;
         }
-        if (bender[7])
+        if (turning[7])
         {
             StartCoroutine(DelayLittle());
         }
