@@ -42,7 +42,7 @@ public class GameObject
         return component;
     }
 
-    public T GetComponent<T>() => (T)(object)components.Find(c => c is T);
+    public T GetComponent<T>() => (T)components.Find(c => c is T);
 }
 
 public class Rigidbody
